@@ -6,7 +6,6 @@ namespace SilverlightApplication2.Web
     using System.ComponentModel.DataAnnotations;
     using System.Runtime.Serialization;
     using System.ServiceModel.DomainServices.Client;
-    using System.ServiceModel.DomainServices.Client.ApplicationServices;
     using System.Xml.Serialization;
 
 
