@@ -95,7 +95,7 @@ namespace SilverlightApplication2.Web
                     else
                     {
                         // Clearing the category sets CategoryID to null.
-                        this.CategoryID = default(Nullable<int>);
+                        this.CategoryID = null;
                     }
                     this._category.Entity = value;
                     if ((value != null))
@@ -358,7 +358,7 @@ namespace SilverlightApplication2.Web
 
         private bool FilterCategory(Category entity)
         {
-            return ((entity.CategoryID == this.CategoryID));
+            return (entity.CategoryID == this.CategoryID);
         }
 
         private void AttachOrder_Details(Order_Detail entity)
