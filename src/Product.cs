@@ -64,7 +64,7 @@ namespace SilverlightApplication2.Web
                 if ((this._category == null))
                 {
                     // FilterCategory resolves this reference by comparing CategoryID values, so a
-                    // null CategoryID matches only a category whose id is also null.
+                    // null CategoryID matches no category.
                     this._category = new EntityRef<Category>(this, "Category", this.FilterCategory);
                 }
                 return this._category.Entity;
